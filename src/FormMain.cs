@@ -238,19 +238,24 @@ namespace TextDataToPaperChart
                 process.StartInfo.UseShellExecute = false;
                 process.Start();
                 // WaitForInputIdle returns once the new process waits for input, but
-                // MainWindowHandle can still be zero; the loop polls until a window appears or the
-                // process exits.
-                process.WaitForInputIdle();
-                // If the process exits first, hNvFrame is left zero and the menu commands refuse
-                // to send.
-                while (process.MainWindowHandle == IntPtr.Zero && !process.HasExited)
+                // MainWindowHandle can still be zero; the loop polls until a window appears, the
+                // process exits or ten seconds have passed, since this blocks the form.
+                Stopwatch watch = Stopwatch.StartNew();
+                process.WaitForInputIdle(10000);
+                // If the process exits or shows no window in time, hNvFrame and hNvHwnd are left
+                // zero and the sends refuse; enumerating from a zero handle would pick any
+                // top-level window.
+                while (process.MainWindowHandle == IntPtr.Zero && !process.HasExited && watch.ElapsedMilliseconds < 10000)
                 {
-                    Thread.Sleep(1);
+                    Thread.Sleep(100);
                     process.Refresh();
                 }
                 hNvFrame = process.MainWindowHandle;
                 tbxFraHWnd.Text = hNvFrame.ToString("X8");
-                EnumChildWindows(hNvFrame, new EnumChildProc(GetChildHWnd), IntPtr.Zero);
+                if (hNvFrame != IntPtr.Zero)
+                {
+                    EnumChildWindows(hNvFrame, new EnumChildProc(GetChildHWnd), IntPtr.Zero);
+                }
             }
         }
 

@@ -5,6 +5,7 @@ using System.IO;
 using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
@@ -141,6 +142,34 @@ namespace TextDataToPaperChart.Tests
             Assert.Equal("WM_COMMAND 32773", ReadNv());
             Application.RaiseIdle(EventArgs.Empty);
             Assert.Equal("", status.Text);
+        }
+
+        [Fact]
+        public void LaunchGivesUpWhenNoMainWindowAppears()
+        {
+            // Mono's MainWindowHandle stays zero, so to the form NV.exe never shows a main window.
+            string path = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/NV.exe"));
+            EventHandler fillDialog = null;
+            fillDialog = (s, e) =>
+            {
+                // The file name box has the focus when the dialog opens.
+                Form dialog = Application.OpenForms[Application.OpenForms.Count - 1];
+                if (dialog != form)
+                {
+                    Application.Idle -= fillDialog;
+                    dialog.ActiveControl.Text = path;
+                    ((Button)dialog.AcceptButton).PerformClick();
+                }
+            };
+            Application.Idle += fillDialog;
+            // A form that waits for ever fails the test instead of hanging it: NV.exe is killed.
+            using (new System.Threading.Timer(_ => Array.ForEach(Process.GetProcessesByName("NV"), p => p.Kill()), null, 30000, Timeout.Infinite))
+            {
+                Get<Button>("btnExecPaperChart").PerformClick();
+            }
+            nv = Assert.Single(Process.GetProcessesByName("NV"));
+            Assert.Equal("00000000", Get<TextBox>("tbxFraHWnd").Text);
+            Assert.Equal(IntPtr.Zero, Get<IntPtr>("hNvHwnd"));
         }
 
         [Fact]
