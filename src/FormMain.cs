@@ -74,13 +74,13 @@ namespace TextDataToPaperChart
             return UnixEpoch.AddSeconds(unixTime);
         }
 
-        public static long GetUnixTime(DateTime strTime)
+        public static long GetUnixTime(DateTime dateTime)
         {
             // The picker gives local time, which is moved to UTC before subtracting the epoch. For
             // example, 1970-01-01 09:00 local at UTC+9 gives 0.
-            strTime = strTime.ToUniversalTime();
+            dateTime = dateTime.ToUniversalTime();
             // The cast truncates fractional seconds, so 12.9 s after the epoch gives 12.
-            return (long)(strTime - UnixEpoch).TotalSeconds;
+            return (long)(dateTime - UnixEpoch).TotalSeconds;
         }
 
         private IntPtr hNvHwnd = IntPtr.Zero;
