@@ -15,6 +15,7 @@ namespace TextDataToPaperChart.Tests
     // One class, so that xunit runs the tests one after another and no two forms run at once.
     public class FormMainTests : IDisposable
     {
+        private static readonly string NvPath = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/NV.exe"));
         private readonly FormMain form = new FormMain();
         private Process nv;
         private IntPtr nvFrame;
@@ -47,7 +48,7 @@ namespace TextDataToPaperChart.Tests
         // Started after the form is shown, so NV.exe's window lies above it.
         private void StartNv()
         {
-            ProcessStartInfo info = new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/NV.exe"));
+            ProcessStartInfo info = new ProcessStartInfo(NvPath);
             info.UseShellExecute = false;
             info.RedirectStandardOutput = true;
             info.StandardOutputEncoding = Encoding.UTF8;
@@ -148,7 +149,6 @@ namespace TextDataToPaperChart.Tests
         public void LaunchGivesUpWhenNoMainWindowAppears()
         {
             // Mono's MainWindowHandle stays zero, so to the form NV.exe never shows a main window.
-            string path = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/NV.exe"));
             EventHandler fillDialog = null;
             fillDialog = (s, e) =>
             {
@@ -157,7 +157,7 @@ namespace TextDataToPaperChart.Tests
                 if (dialog != form)
                 {
                     Application.Idle -= fillDialog;
-                    dialog.ActiveControl.Text = path;
+                    dialog.ActiveControl.Text = NvPath;
                     ((Button)dialog.AcceptButton).PerformClick();
                 }
             };
