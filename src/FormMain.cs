@@ -13,6 +13,7 @@ namespace TextDataToPaperChart
         private const int WM_COPYDATA = 74;
         private const int WM_COMMAND = 273;
         private const int MUTEX_ALL_ACCESS = 2031617;
+        private const int LAUNCH_WAIT_MS = 10000;
         private const string MUTEX_MONITORING = "metaChartIsMonitoring";
         private const string MUTEX_TOPMOSTWND = "metaChartHasTopmostWnd";
         private const string MUTEX_TERPUMP = "terpumpIsRunning";
@@ -241,11 +242,11 @@ namespace TextDataToPaperChart
                 // MainWindowHandle can still be zero; the loop polls until a window appears, the
                 // process exits or ten seconds have passed, since this blocks the form.
                 Stopwatch watch = Stopwatch.StartNew();
-                process.WaitForInputIdle(10000);
+                process.WaitForInputIdle(LAUNCH_WAIT_MS);
                 // If the process exits or shows no window in time, hNvFrame and hNvHwnd are left
                 // zero and the sends refuse; enumerating from a zero handle would pick any
                 // top-level window.
-                while (process.MainWindowHandle == IntPtr.Zero && !process.HasExited && watch.ElapsedMilliseconds < 10000)
+                while (process.MainWindowHandle == IntPtr.Zero && !process.HasExited && watch.ElapsedMilliseconds < LAUNCH_WAIT_MS)
                 {
                     Thread.Sleep(100);
                     process.Refresh();
